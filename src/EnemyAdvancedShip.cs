@@ -6,9 +6,9 @@ public class EnemyAdvancedShip : MonoBehaviour {
 	public int enemyAdvancedShipHP = 50;
 	public Transform explosion;
 	private int interval = 100;
-	private int shootCD;
+	private float shootCD;
 	
-	private int randomMoveCD = 50;
+	private float randomMoveCD = 50;
 	private int RandomDirection = 3;
 	
 	private float ChanceToSummonHpPack = 15f;
@@ -42,9 +42,9 @@ public class EnemyAdvancedShip : MonoBehaviour {
 	
 	public void RandomMove(){
 		float zMovement = enemySpeed * Time.deltaTime;
-		// Counters advance by whole timeScale steps, so they count scaled frames, not seconds. A
-		// timeScale below 1 truncates to 0 and freezes them.
-		randomMoveCD += ((int)Time.timeScale);
+		// Counters advance by the time scale, so they count scaled frames, not seconds: slower
+		// under time slow and not at all while paused.
+		randomMoveCD += Time.timeScale;
 		
 		if(randomMoveCD < ((int)400f)){
 		
@@ -98,7 +98,7 @@ public class EnemyAdvancedShip : MonoBehaviour {
 			shootCD = 0;
 		}
 		else{
-		shootCD += ((int)Time.timeScale);
+		shootCD += Time.timeScale;
 		}
 	}
 }

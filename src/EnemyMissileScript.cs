@@ -15,7 +15,7 @@ public class EnemyMissileScript : MonoBehaviour {
 	void Start () {
 		// Variables
 		GameObject go = GameObject.FindGameObjectWithTag("Player");
-		target = go.transform;
+		if(go != null) target = go.transform;
 		
 		// The floating arrow
 		ShowMyArrow();
@@ -33,13 +33,13 @@ public class EnemyMissileScript : MonoBehaviour {
 		transform.Rotate(0, 2, 0);
 		// Steps 0.2 in x per frame toward the target while the gap is at least 0.2. This rate
 		// depends on frame rate, not time.
-		if (target.position.x > transform.position.x & (target.transform.position.x - transform.position.x) >= 0.2)
+		if (target != null && target.position.x > transform.position.x & (target.transform.position.x - transform.position.x) >= 0.2)
 		{
   			float d = transform.position.x + 0.2f;
  			 transform.position = new Vector3(d, transform.position.y, 0);
 			 transform.Rotate(0, 1.2f, 0);
 		}
-		else if(target.position.x < transform.position.x & (target.transform.position.x - transform.position.x) <= 0.2)
+		else if(target != null && target.position.x < transform.position.x & (target.transform.position.x - transform.position.x) <= -0.2)
 		{
 		  float q = transform.position.x  - 0.2f;
   		  // q-- passes q before decrementing it, so the step is 0.2.

@@ -25,7 +25,7 @@ public class EnergyShieldScript : MonoBehaviour {
 	
 	void Update () {
 		// Sets the shield to follow the player
-		transform.position = target.position;
+		if(target != null) transform.position = target.position;
 		CoolDownCounter();
 	}
 	

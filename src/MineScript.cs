@@ -13,7 +13,7 @@ public class MineScript : MonoBehaviour {
 	
 	void Start () {
 		GameObject go = GameObject.FindGameObjectWithTag("Player");
-		target = go.transform;
+		if(go != null) target = go.transform;
 		
 	}
 	
@@ -36,8 +36,8 @@ public class MineScript : MonoBehaviour {
 		}
 		
 		// Within MaxDistance (3) it turns toward the player and charges at 15 units per second.
-		// Otherwise it drifts down at 1.
-		if(Vector3.Distance (target.position,transform.position) < MaxDistance) {
+		// Otherwise, or with no player, it drifts down at 1.
+		if(target != null && Vector3.Distance (target.position,transform.position) < MaxDistance) {
        		transform.rotation = Quaternion.Slerp(transform.rotation,  Quaternion.LookRotation(target.position - transform.position), rotationSpeed * Time.deltaTime);
  
         	transform.position +=  transform.forward * (float)MineAttackSpeed * Time.deltaTime;

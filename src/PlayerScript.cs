@@ -191,7 +191,7 @@ public class PlayerScript : MonoBehaviour {
 				}
 			else 
 				{
-					audio.PlayOneShot(Buzz);
+					AudioSource.PlayClipAtPoint(Buzz, transform.position);
 				}
 			
 		}
@@ -272,21 +272,21 @@ public class PlayerScript : MonoBehaviour {
 					FiredEnergyShield = Instantiate (energyShield, transform.position, transform.rotation);				
 				} else 
 				{
-					audio.PlayOneShot(Buzz);
+					AudioSource.PlayClipAtPoint(Buzz, transform.position);
 				}
 		}
 		if (Input.GetKeyDown (KeyCode.E)) 
 		{
 				if (PlayerEnergy >= 50f && isTimeSlowActive == false && isEnergyShieldActive == false && paused == false) 
 				{
-					audio.PlayOneShot (TimeSlowAudio);
+					AudioSource.PlayClipAtPoint (TimeSlowAudio, transform.position);
 					isTimeSlowActive = true;
 					// Time slow runs the game at 0.3 speed and costs 50 energy.
 					Time.timeScale = 0.3f;
 					PlayerEnergy-=50;
 				}
 				else {
-					audio.PlayOneShot(Buzz);
+					AudioSource.PlayClipAtPoint(Buzz, transform.position);
 				}
 		}
 		if (Input.GetKeyDown (KeyCode.P)) {
@@ -318,10 +318,10 @@ public class PlayerScript : MonoBehaviour {
 
 	private void SlowMotionChecker ()
 	{
-		if (isTimeSlowActive == true)
+		if (isTimeSlowActive == true && paused == false)
 		{
-			// The cooldown counts whole frames regardless of time scale, so time slow lasts 450
-			// frames.
+			// The cooldown counts whole frames regardless of time scale but not while paused, so
+			// time slow lasts 450 unpaused frames.
 			if (TimeSlowCD >= TimeSlowCD2) 
 			{
 				isTimeSlowActive = false;
@@ -358,7 +358,8 @@ public class PlayerScript : MonoBehaviour {
 		}
 		else if (paused == true)
 		{
-			Time.timeScale = 1;
+			// Resuming during time slow goes back to its speed.
+			Time.timeScale = isTimeSlowActive ? 0.3f : 1;
 			paused = false;
 			PausedText.renderer.enabled = false;
 		}

@@ -9,7 +9,7 @@ public class TurretScript : MonoBehaviour {
 	private float rotationSpeed = 3;
 	
 	private int interval = 12;
-	private int shootCD;
+	private float shootCD;
 
 	public Rigidbody bullet;
 
@@ -25,7 +25,7 @@ public class TurretScript : MonoBehaviour {
 	void Start () {
 		GameObject FindPlayer = GameObject.FindGameObjectWithTag("Player");
 		
-		target = FindPlayer.transform;
+		if (FindPlayer != null) target = FindPlayer.transform;
 	}
 	
 	// Update is called once per frame
@@ -37,8 +37,8 @@ public class TurretScript : MonoBehaviour {
 	
 	private void Fire() 
 	{
-		// Firing counts whole frames cast from the time scale, so under time slow the counter
-		// stays still and the turret stops firing.
+		// Firing counts frames times the time scale, so under time slow the turret fires less
+		// often and while paused not at all.
 		if (shootCD == interval || (shootCD > interval && target != null)) 
 		{
 			
@@ -50,7 +50,7 @@ public class TurretScript : MonoBehaviour {
 
 
 		}else {
-				shootCD = shootCD + (int) Time.timeScale;
+				shootCD = shootCD + Time.timeScale;
 		}
 }
 
@@ -63,6 +63,7 @@ public class TurretScript : MonoBehaviour {
 
 
 		// Turns smoothly toward the player rather than snapping.
+		if (target != null)
 		transform.rotation = Quaternion.Slerp(transform.rotation, 
 		    Quaternion.LookRotation(target.position - transform.position) , 
 		                                      rotationSpeed*Time.deltaTime);

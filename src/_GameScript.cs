@@ -207,8 +207,11 @@ public class _GameScript : MonoBehaviour
 		PlayerScript.isEnergyShieldActive = false;
 		PlayerScript.isTimeSlowActive = false;
 		PlayerScript.TimeSlowCD = 0;
-		PlayerScript.TimeSlowCD2 = 300;
+		PlayerScript.TimeSlowCD2 = 450;
 		PlayerScript.AlarmCaliomu = false;
+		EnergyShieldScript.cooldown = 0f;
+		// A ship lost during time slow leaves the slowed time scale behind.
+		Time.timeScale = 1;
 
 		Summoner1Scr.intervalMax = 120f;
 		Summoner1Scr.intervalMin = 60f;

@@ -197,6 +197,14 @@ public class GameTests
 		Press("p");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(pausedText.enabled);
+		// Time slow waits out a pause and goes on after it.
+		PlayerScript.PlayerEnergy = 50;
+		Press("e");
+		Press("p");
+		Frames(PlayerScript.TimeSlowCD2);
+		Assert.Equal(0f, Time.timeScale);
+		Press("p");
+		Assert.Equal(0.3f, Time.timeScale);
 	}
 
 	[Fact]
@@ -284,6 +292,12 @@ public class GameTests
 		Frames(30);
 		Assert.Equal(70f, HP);
 		Assert.True(near == null);
+		// With the ship gone, a new mine drifts down.
+		PlayerScript.PlayerCurrentHP = 0;
+		Frames(1);
+		GameObject late = Spawn(Mine, 6, 0);
+		Frames(60);
+		Assert.Equal(-1f, late.transform.position.y, 2);
 	}
 
 	[Fact]
@@ -299,6 +313,13 @@ public class GameTests
 		turret.AddjustCurrentHealth(-40);
 		Frames(1);
 		Assert.Equal(50f, PlayerScript.PlayerScore);
+		// With the ship gone, a new turret can still be destroyed.
+		PlayerScript.PlayerCurrentHP = 0;
+		Frames(1);
+		turret = Spawn(Find<SummonerTurret>().Turret, 4, 0).GetComponent<TurretScript>();
+		turret.AddjustCurrentHealth(-40);
+		Frames(1);
+		Assert.True(turret == null);
 	}
 
 	[Fact]
@@ -315,6 +336,12 @@ public class GameTests
 		Assert.Equal(50f, HP);
 		Assert.False(player.audio.enabled);
 		Assert.True(arrow == null);
+		// With the ship gone, a new missile still shows its arrow.
+		PlayerScript.PlayerCurrentHP = 0;
+		Frames(1);
+		Spawn(Find<SummonerHoming>().EnemyMissile, 0, -16);
+		Frames(1);
+		Assert.NotNull(Find<TargetArrow>());
 	}
 
 	[Fact]
@@ -357,16 +384,24 @@ public class GameTests
 	{
 		Play();
 		PlayerScript.PlayerScore = 120;
-		PlayerScript.PlayerEnergy = 80;
+		PlayerScript.PlayerEnergy = 90;
 		Summoner1Scr.intervalMax = 70;
+		Press("e");
 		PlayerScript.PlayerCurrentHP = 0;
 		Frames(1);
 		Assert.Contains("label (290, 110, 100, 20) GAME OVER", GUI.drawn);
 		Assert.Contains("label (290, 140, 250, 20) Your Score : 120", GUI.drawn);
 		Input.Click(300, 190);
 		Frames(2);
-		Assert.Equal(new[] { 100f, 30f, 0f, 120f }, new[] { HP, PlayerScript.PlayerEnergy, PlayerScript.PlayerScore, Summoner1Scr.intervalMax });
+		Assert.Equal(new[] { 100f, 30f, 0f, 120f, 1f, 450f }, new[] { HP, PlayerScript.PlayerEnergy, PlayerScript.PlayerScore, Summoner1Scr.intervalMax, Time.timeScale, PlayerScript.TimeSlowCD2 });
 		Assert.NotNull(GameObject.FindGameObjectWithTag("Player"));
+		// A shield still up at the death leaves no spent time to the next one.
+		Press("f");
+		PlayerScript.PlayerCurrentHP = 0;
+		Frames(1);
+		Input.Click(300, 190);
+		Frames(2);
+		Assert.Equal(0f, EnergyShieldScript.cooldown);
 	}
 
 	[Fact]
@@ -380,7 +415,7 @@ public class GameTests
 		Assert.Equal(11f, PlayerScript.PlayerEnergy);
 		Assert.Null(Find<MissileScript>());
 		PlayerScript.PlayerEnergy = 100;
-		Press("e");
+		Assert.Contains("sound: TimeSlowAudio", Press("e"));
 		Assert.Contains("sound: Buzz", Press("f"));
 		Assert.Null(Find<EnergyShieldScript>());
 	}

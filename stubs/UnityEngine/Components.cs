@@ -36,9 +36,18 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// A disabled source plays nothing, as in the engine.
+	/// </summary>
 	public class AudioSource : Behaviour
 	{
 		public void PlayOneShot(AudioClip clip)
+		{
+			if (enabled)
+				PlayClipAtPoint(clip, transform.position);
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
 			Console.WriteLine("sound: " + clip.name);
 		}
