@@ -23,7 +23,6 @@ public class Bulletscript : MonoBehaviour {
 	/// playfield.
 	/// </summary>
 	public void MoveBullet(){
-		float zMovement = BulletSpeed * Time.deltaTime;
 		float vertical = BulletSpeed * Time.deltaTime;
 
 		transform.Translate(Vector3.up * vertical);

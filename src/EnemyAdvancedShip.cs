@@ -33,8 +33,7 @@ public class EnemyAdvancedShip : MonoBehaviour {
 		float zMovement = enemySpeed * Time.deltaTime;
 
 		transform.Translate(Vector3.down * zMovement);
-		Vector3 bar = transform.position;
-		if(bar.y <= -15f){
+		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}
 		transform.position = new Vector3(transform.position.x ,transform.position.y, 0);
@@ -46,7 +45,7 @@ public class EnemyAdvancedShip : MonoBehaviour {
 		// under time slow and not at all while paused.
 		randomMoveCD += Time.timeScale;
 		
-		if(randomMoveCD < ((int)400f)){
+		if(randomMoveCD < 400){
 		
 			if(RandomDirection == 1){
 			transform.Translate(Vector3.left * zMovement);
@@ -60,8 +59,8 @@ public class EnemyAdvancedShip : MonoBehaviour {
 			
 		}
 		
-		if(randomMoveCD == ((int)400f) || randomMoveCD > ((int)400f)){
-			randomMoveCD = (int)0;
+		if(randomMoveCD == 400 || randomMoveCD > 400){
+			randomMoveCD = 0;
 			// Integer Range(1,4) excludes 4. 1 drifts left, 2 drifts right, and 3 holds still for
 			// the next 400 ticks.
 			RandomDirection = Random.Range(1, 4);
@@ -79,12 +78,8 @@ public class EnemyAdvancedShip : MonoBehaviour {
 			// Integer Range(0,100) gives 0..99, so f <= 15 drops a pack on 16 of 100 rolls.
 			float f = Random.Range(0, 100);
 			if(f <= ChanceToSummonHpPack){
-				Transform healthPack = HpPack;
-			
 				Instantiate(HpPack, transform.position, transform.rotation);
 			}
-			Transform boom = explosion;
-			
 			Instantiate(explosion, transform.position, transform.rotation);		
 			Destroy(gameObject);
 		}

@@ -33,8 +33,7 @@ public class EnemyBasicShip : MonoBehaviour {
 
 		// Translates along local up, so the prefab's rotation decides the screen direction.
 		transform.Translate(Vector3.up * zMovement);
-		Vector3 foo = transform.position;
-		if(foo.y <= -15f){
+		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}
 		transform.position = new Vector3(transform.position.x ,transform.position.y, 0);
@@ -120,15 +119,11 @@ public class EnemyBasicShip : MonoBehaviour {
 	public void CheckMyHP(){
 		// Explosion, score and drop happen once, since the object is destroyed the same frame.
 		if(enemyBasicShipHP < 0 || enemyBasicShipHP == 0){
-			Transform boom = explosion;
-			
 			Instantiate(explosion, transform.position, transform.rotation);
 			PlayerScript.PlayerScore += 50;
 			// Rolls 0..99, and f <= 8 gives a 9 in 100 drop chance.
 			float f = Random.Range(0, 100);
 			if(f <= ChanceToSummonHpPack){
-				Transform healthPack = HpPack;
-			
 				Instantiate(HpPack, transform.position, transform.rotation);
 			}
 			Destroy(gameObject);

@@ -35,15 +35,12 @@ public class EnemyMissileScript : MonoBehaviour {
 		// depends on frame rate, not time.
 		if (target != null && target.position.x > transform.position.x & (target.transform.position.x - transform.position.x) >= 0.2)
 		{
-  			float d = transform.position.x + 0.2f;
- 			 transform.position = new Vector3(d, transform.position.y, 0);
+			transform.position = new Vector3(transform.position.x + 0.2f, transform.position.y, 0);
 			 transform.Rotate(0, 1.2f, 0);
 		}
 		else if(target != null && target.position.x < transform.position.x & (target.transform.position.x - transform.position.x) <= -0.2)
 		{
-		  float q = transform.position.x  - 0.2f;
-  		  // q-- passes q before decrementing it, so the step is 0.2.
-  		  transform.position = new Vector3(q--, transform.position.y, 0 );
+		  transform.position = new Vector3(transform.position.x - 0.2f, transform.position.y, 0 );
 		  transform.Rotate(0, -1.2f, 0);
 		}
 	
@@ -52,7 +49,6 @@ public class EnemyMissileScript : MonoBehaviour {
 	
 	public void ShowMyArrow(){
 		// When Missile is fired I want to display an arrow at the bottom of the screen
-		Transform Pointer = Arrow;
 		Vector3 ArrowPosition = new Vector3(0.0f, -13.5f, 0.0f);
 			
 		Instantiate(Arrow, ArrowPosition, transform.rotation);
@@ -67,7 +63,6 @@ public class EnemyMissileScript : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter(Collider other){
 		if(other.gameObject.tag == "EnergyShield"){
-			PlayerScript ps = other.GetComponent("PlayerScript") as PlayerScript;
 			PlayerScript.AlarmCaliomu = false;
 			Instantiate(Explosion, transform.position, transform.rotation);
 			TargetArrow.canidestroymyself = true;

@@ -17,15 +17,12 @@ public class HealthPackScript : MonoBehaviour {
 	}
 	
 	public void Move(){
-		double test;
-		Vector3 Baz = transform.position;
-		if(Baz.y <= -15f){
+		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}
 		// Falls at 1 unit per second. The bound check runs before the move, so removal comes the
 		// frame after crossing -15.
-		test = transform.position.y - Time.deltaTime * HealthPackSpeed;
-		transform.position = new Vector3(transform.position.x, (float)test,0);
+		transform.position = new Vector3(transform.position.x, transform.position.y - Time.deltaTime * HealthPackSpeed,0);
 		transform.Rotate(1,1,1);
 		
 		

@@ -32,7 +32,6 @@ public class MainMenuSummonerMeteorScript : MonoBehaviour {
 		}
 		else if (cooldown == interval || cooldown > interval){
 		
-		Object foo;
 		// Integer Range(-12,12) gives -12..11.
 		float x = Random.Range(-12,12);
 		transform.position = new Vector3(x, transform.position.y, transform.position.z);
@@ -42,53 +41,53 @@ public class MainMenuSummonerMeteorScript : MonoBehaviour {
 		// next frame at a new x.
 		float y = Random.Range(0,11);
 		if(y == 1f){
-		foo = Instantiate(Meteor1, transform.position, transform.rotation);
+		Instantiate(Meteor1, transform.position, transform.rotation);
 		cooldown = 0f;
 		// Float Range gives 75 to 200 inclusive.
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 2f){
-		foo = Instantiate(Meteor2, transform.position, transform.rotation);
+		Instantiate(Meteor2, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 3f){
-		foo = Instantiate(Meteor3, transform.position, transform.rotation);
+		Instantiate(Meteor3, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 4f){
-		foo = Instantiate(Meteor4, transform.position, transform.rotation);
+		Instantiate(Meteor4, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 5f){
-		foo = Instantiate(Meteor5, transform.position, transform.rotation);
+		Instantiate(Meteor5, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 6f){
-		foo = Instantiate(Meteor6, transform.position, transform.rotation);
+		Instantiate(Meteor6, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 7f){
-		foo = Instantiate(Meteor7, transform.position, transform.rotation);
+		Instantiate(Meteor7, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 8f){
-		foo = Instantiate(Meteor8, transform.position, transform.rotation);
+		Instantiate(Meteor8, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 9f){
-		foo = Instantiate(Meteor9, transform.position, transform.rotation);
+		Instantiate(Meteor9, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
 		if(y == 10f){
-		foo = Instantiate(Meteor10, transform.position, transform.rotation);
+		Instantiate(Meteor10, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 }

@@ -56,15 +56,12 @@ public class MeteorScript : MonoBehaviour {
 	
 	public void CheckMyHP(){
 		if(MeteorHP < 0f || MeteorHP == 0f){
-			Transform boom = explosion;
-			
 			Instantiate(explosion, transform.position, transform.rotation);
 			// Scores 10 per size unit, so size 7 gives 70.
 			PlayerScript.PlayerScore += 10 * MeteorSize;
 			
 			float f = Random.Range(0, 100);
 			if(f <= ChanceToSummonHpPack){
-			Transform healthPack = HpPack;
 			// Rotates the referenced HpPack transform, not the spawned copy.
 			HpPack.transform.Rotate(0, 90, 0);
 			Instantiate(HpPack, transform.position, transform.rotation);

@@ -27,11 +27,8 @@ public class MineScript : MonoBehaviour {
 	
 	public void MoveMine(){
 		float zMovement;
-		Vector3 foo = transform.position;
-		Vector3 Foo = transform.position;
-		Vector3 bar = transform.position;
 		// Leaving the box from x -15..16 and y -15..9 removes the mine.
-		if(foo.y <= -15f || Foo.y >= 9f || bar.x <= -15f || transform.position.x >= 16f){
+		if(transform.position.y <= -15f || transform.position.y >= 9f || transform.position.x <= -15f || transform.position.x >= 16f){
 			Destroy(gameObject);
 		}
 		
@@ -40,7 +37,7 @@ public class MineScript : MonoBehaviour {
 		if(target != null && Vector3.Distance (target.position,transform.position) < MaxDistance) {
        		transform.rotation = Quaternion.Slerp(transform.rotation,  Quaternion.LookRotation(target.position - transform.position), rotationSpeed * Time.deltaTime);
  
-        	transform.position +=  transform.forward * (float)MineAttackSpeed * Time.deltaTime;
+        	transform.position +=  transform.forward * MineAttackSpeed * Time.deltaTime;
    		}
 		else{
 			zMovement = MineSpeed * Time.deltaTime;
@@ -68,7 +65,6 @@ public class MineScript : MonoBehaviour {
 	/// </summary>
 	public void destroyme(){
 
-		Transform boom = explosionMine;
 			Instantiate(explosionMine, transform.position, transform.rotation);
 			Destroy(gameObject);
 	}

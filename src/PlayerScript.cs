@@ -158,9 +158,7 @@ public class PlayerScript : MonoBehaviour {
 		Mialive();
 
 			if (Input.GetKeyDown(KeyCode.Space) && paused == false && AutoFire == false) {
-				Rigidbody firedObjectInstantiated;
-			
-				firedObjectInstantiated =(Rigidbody)Instantiate(bullet, transform.position, transform.rotation);
+				Instantiate(bullet, transform.position, transform.rotation);
 			
 			
 			
@@ -171,7 +169,7 @@ public class PlayerScript : MonoBehaviour {
 			Debug.Log("autofire = true");
 						if (AutoFireCD >= AutoFireCD2){
 							Debug.Log("cd doldu");
-							Rigidbody firedObjectInst =(Rigidbody)Instantiate(bullet, transform.position, transform.rotation);
+							Instantiate(bullet, transform.position, transform.rotation);
 							AutoFireCD = 0;
 						} else {
 						AutoFireCD = AutoFireCD + Time.timeScale;
@@ -180,14 +178,13 @@ public class PlayerScript : MonoBehaviour {
 				}
 
 			if (Input.GetKeyDown(KeyCode.Q) && paused == false) {
-			Rigidbody firedObjectMissile;
 			
 				// A missile costs 12 energy; with too little, only the buzz sound plays and
 				// nothing is spent.
 				if (PlayerEnergy >= MissileEnergyCost) 
 				{
 					PlayerEnergy-=MissileEnergyCost;
-					firedObjectMissile =(Rigidbody)Instantiate(Missile, transform.position, transform.rotation);
+					Instantiate(Missile, transform.position, transform.rotation);
 				}
 			else 
 				{
@@ -236,11 +233,8 @@ public class PlayerScript : MonoBehaviour {
 		// At zero or below the ship explodes and destroys itself.
 		if (PlayerCurrentHP < 0 || PlayerCurrentHP == 0) 
 		{
-				Transform explodingObject = explosion;
-				
 				// Instantiate exploding object.
-				explodingObject = 
-			(Transform)Instantiate(explosion, transform.position, transform.rotation);
+				Instantiate(explosion, transform.position, transform.rotation);
 				
 				// Destroy self
 				Destroy(gameObject);
@@ -259,8 +253,6 @@ public class PlayerScript : MonoBehaviour {
 
 	public void AbilityChecker ()
 	{
-		Object FiredEnergyShield;
-		
 		if (Input.GetKeyDown (KeyCode.F)) 
 		{
 				// Shield and time slow are mutually exclusive and blocked while paused; the shield
@@ -269,7 +261,7 @@ public class PlayerScript : MonoBehaviour {
 				{
 					isEnergyShieldActive = true;
 
-					FiredEnergyShield = Instantiate (energyShield, transform.position, transform.rotation);				
+					Instantiate (energyShield, transform.position, transform.rotation);				
 				} else 
 				{
 					AudioSource.PlayClipAtPoint(Buzz, transform.position);
@@ -368,11 +360,10 @@ public class PlayerScript : MonoBehaviour {
 
 	private void AutoFireEnable ()
 	{
-		bool set = true;
 		if (Input.GetKeyDown (KeyCode.Numlock) && AutoFire == false ) 
 		{
 			AutoFire = true;
-		} else if (Input.GetKeyDown (KeyCode.Numlock) && AutoFire == set) 
+		} else if (Input.GetKeyDown (KeyCode.Numlock) && AutoFire == true) 
 		{
 			AutoFire = false;
 		}

@@ -42,9 +42,7 @@ public class TurretScript : MonoBehaviour {
 		if (shootCD == interval || (shootCD > interval && target != null)) 
 		{
 			
-			Rigidbody firedObjectInstantiated;
-			
-			firedObjectInstantiated =(Rigidbody)Instantiate(bullet, transform.position, transform.rotation);
+			Instantiate(bullet, transform.position, transform.rotation);
 			
 			shootCD = 0;
 
@@ -59,7 +57,7 @@ public class TurretScript : MonoBehaviour {
 		// The turret drifts down one unit per second and is removed at y = -17.
 		var Move = transform.position.y - Time.deltaTime*TurretSpeed;
 
-		transform.position = new Vector3(transform.position.x, (float) Move, 0);
+		transform.position = new Vector3(transform.position.x, Move, 0);
 
 
 		// Turns smoothly toward the player rather than snapping.
@@ -93,18 +91,12 @@ public class TurretScript : MonoBehaviour {
 				var chance = Random.Range (0, 100);
 				
 				if (chance <= ChanceToSummonHpPack) {
-				Object firedObjectInstantiated;
-						
-						
-						firedObjectInstantiated = Instantiate (HpPack, transform.position, transform.rotation);
+						Instantiate (HpPack, transform.position, transform.rotation);
 						
 				}
 
-				var explodingObject = Explosion;
-			
 			// Instantiate exploding object.
-			explodingObject = 
-				(Transform)Instantiate(Explosion, transform.position, transform.rotation);
+			Instantiate(Explosion, transform.position, transform.rotation);
 			
 			// Destroy self
 			Destroy(gameObject);
