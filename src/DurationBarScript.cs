@@ -32,7 +32,7 @@ public class DurationBarScript : MonoBehaviour {
 		else if(PlayerScript.isTimeSlowActive){
 			guiTexture.enabled = true;
 			
-			if(PlayerScript.TimeSlowCD <= PlayerScript.TimeSlowCD2){
+			if(PlayerScript.TimeSlowCD <= PlayerScript.TimeSlowDuration){
 				// At TimeSlowCD 225 the width is 100 - 225 / 4.5 = 50.
 				float f = 100f - (PlayerScript.TimeSlowCD/4.5f);
 				guiTexture.pixelInset = new Rect(guiTexture.pixelInset.x, guiTexture.pixelInset.y, f , guiTexture.pixelInset.height);

@@ -17,11 +17,11 @@ public class EnemyAdvancedBullet : MonoBehaviour {
 	}
 	
 	public void MoveBullet(){
-		float zMovement = BulletSpeed * Time.deltaTime;
+		float step = BulletSpeed * Time.deltaTime;
 		
 
 		// Travels down at 20 units per second and despawns at y -15.
-		transform.Translate(Vector3.down * zMovement);
+		transform.Translate(Vector3.down * step);
 		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}

@@ -30,9 +30,9 @@ public class EnemyAdvancedShip : MonoBehaviour {
 	}
 	
 	public void MoveEnemy1(){
-		float zMovement = enemySpeed * Time.deltaTime;
+		float step = enemySpeed * Time.deltaTime;
 
-		transform.Translate(Vector3.down * zMovement);
+		transform.Translate(Vector3.down * step);
 		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}
@@ -40,7 +40,7 @@ public class EnemyAdvancedShip : MonoBehaviour {
 	}
 	
 	public void RandomMove(){
-		float zMovement = enemySpeed * Time.deltaTime;
+		float step = enemySpeed * Time.deltaTime;
 		// Counters advance by the time scale, so they count scaled frames, not seconds: slower
 		// under time slow and not at all while paused.
 		randomMoveCD += Time.timeScale;
@@ -48,11 +48,11 @@ public class EnemyAdvancedShip : MonoBehaviour {
 		if(randomMoveCD < 400){
 		
 			if(RandomDirection == 1){
-			transform.Translate(Vector3.left * zMovement);
+			transform.Translate(Vector3.left * step);
 			}
 			
 			else if(RandomDirection == 2){
-			    transform.Translate(Vector3.right * zMovement);
+			    transform.Translate(Vector3.right * step);
 			}
 			else if(RandomDirection == 3){
 			}

@@ -29,10 +29,10 @@ public class EnemyBasicShip : MonoBehaviour {
 	}
 	
 	public void MoveEnemy1(){
-		float zMovement = enemySpeed * Time.deltaTime;
+		float step = enemySpeed * Time.deltaTime;
 
 		// Translates along local up, so the prefab's rotation decides the screen direction.
-		transform.Translate(Vector3.up * zMovement);
+		transform.Translate(Vector3.up * step);
 		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}
@@ -40,18 +40,18 @@ public class EnemyBasicShip : MonoBehaviour {
 	}
 	
 	public void RandomMove(){
-		float zMovement = enemySpeed * Time.deltaTime;
+		float step = enemySpeed * Time.deltaTime;
 		// This counter is a float, so a slowed timeScale still advances it fractionally.
 		randomMoveCD += Time.timeScale;
 		
 		if(randomMoveCD < 150f){
 		
 			if(RandomDirection == 1){
-			transform.Translate(Vector3.left * zMovement);
+			transform.Translate(Vector3.left * step);
 			}
 			
 			else if(RandomDirection == 2){
-			    transform.Translate(Vector3.right * zMovement);
+			    transform.Translate(Vector3.right * step);
 			}
 			else if(RandomDirection == 3){
 			}

@@ -17,11 +17,11 @@ public class EnemyBulletScript : MonoBehaviour {
 	}
 	
 	public void MoveBullet(){
-		float zMovement = BulletSpeed * Time.deltaTime;
+		float step = BulletSpeed * Time.deltaTime;
 		
 		// Moves along local up at 10 units per second. Only y <= -15 despawns it, so the prefab
 		// rotation must point it down.
-		transform.Translate(Vector3.up * zMovement);
+		transform.Translate(Vector3.up * step);
 		if(transform.position.y <= -15f){
 			Destroy(gameObject);
 		}

@@ -39,54 +39,54 @@ public class MainMenuSummonerMeteorScript : MonoBehaviour {
 		
 		// Integer Range(0,11) gives 0..10. On 0 nothing spawns and cooldown is kept, so it rerolls
 		// next frame at a new x.
-		float y = Random.Range(0,11);
-		if(y == 1f){
+		float mRandom = Random.Range(0,11);
+		if(mRandom == 1f){
 		Instantiate(Meteor1, transform.position, transform.rotation);
 		cooldown = 0f;
 		// Float Range gives 75 to 200 inclusive.
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 2f){
+		if(mRandom == 2f){
 		Instantiate(Meteor2, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 3f){
+		if(mRandom == 3f){
 		Instantiate(Meteor3, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 4f){
+		if(mRandom == 4f){
 		Instantiate(Meteor4, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 5f){
+		if(mRandom == 5f){
 		Instantiate(Meteor5, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 6f){
+		if(mRandom == 6f){
 		Instantiate(Meteor6, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 7f){
+		if(mRandom == 7f){
 		Instantiate(Meteor7, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 8f){
+		if(mRandom == 8f){
 		Instantiate(Meteor8, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 9f){
+		if(mRandom == 9f){
 		Instantiate(Meteor9, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);
 		}
-		if(y == 10f){
+		if(mRandom == 10f){
 		Instantiate(Meteor10, transform.position, transform.rotation);
 		cooldown = 0f;
 		interval = Random.Range(intervalMin, intervalMax);

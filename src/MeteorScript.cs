@@ -41,9 +41,9 @@ public class MeteorScript : MonoBehaviour {
 	
 	public void Move(){
 		// Moves meteors in a random direction ( just down for now)//
-		float zMovement = MeteorSpeed * Time.deltaTime;
+		float step = MeteorSpeed * Time.deltaTime;
 
-		transform.Translate(Vector3.down * zMovement);
+		transform.Translate(Vector3.down * step);
 		renderer.transform.Rotate(0, RandomY, 0);
 		if(transform.position.y <= -15f){
 			Destroy(gameObject);

@@ -26,7 +26,7 @@ public class MineScript : MonoBehaviour {
 	}
 	
 	public void MoveMine(){
-		float zMovement;
+		float step;
 		// Leaving the box from x -15..16 and y -15..9 removes the mine.
 		if(transform.position.y <= -15f || transform.position.y >= 9f || transform.position.x <= -15f || transform.position.x >= 16f){
 			Destroy(gameObject);
@@ -40,8 +40,8 @@ public class MineScript : MonoBehaviour {
         	transform.position +=  transform.forward * MineAttackSpeed * Time.deltaTime;
    		}
 		else{
-			zMovement = MineSpeed * Time.deltaTime;
-			transform.Translate(Vector3.down * zMovement);
+			step = MineSpeed * Time.deltaTime;
+			transform.Translate(Vector3.down * step);
 			renderer.transform.Rotate(0, 1f, 0);
 		}
 		

@@ -53,31 +53,31 @@ public class MissileScript : MonoBehaviour {
 	{
 				if (other.gameObject.tag == "EnemyBasicShip") 
 				{
-					EnemyBasicShip tempXY = (EnemyBasicShip) other.GetComponent("EnemyBasicShip");
-					tempXY.AddjustCurrentHealth (-MissileDmg);
+					EnemyBasicShip enemyBasicShip = (EnemyBasicShip) other.GetComponent("EnemyBasicShip");
+					enemyBasicShip.AddjustCurrentHealth (-MissileDmg);
 					Destroy (gameObject);
 				}
 
 				if (other.gameObject.tag == "Meteor") 
 				{
-					MeteorScript temp = (MeteorScript) other.GetComponent("MeteorScript");
+					MeteorScript meteor = (MeteorScript) other.GetComponent("MeteorScript");
 					// Meteors take four times missile damage, so 320 per hit.
-					temp.AddjustCurrentHealth (-MissileDmg * 4);
+					meteor.AddjustCurrentHealth (-MissileDmg * 4);
 					Destroy (gameObject);
 				}
 
 				if (other.gameObject.tag == "Turret") 
 				{
-					TurretScript drt = (TurretScript) other.GetComponent("TurretScript");
-					drt.AddjustCurrentHealth (-MissileDmg);
+					TurretScript turret = (TurretScript) other.GetComponent("TurretScript");
+					turret.AddjustCurrentHealth (-MissileDmg);
 					Destroy (gameObject);
 				}
 
 				if (other.gameObject.tag == "EnemyAdvanced") 
 				{
 
-					EnemyAdvancedShip tempGG = (EnemyAdvancedShip) other.GetComponent("EnemyAdvancedShip");
-					tempGG.AddjustCurrentHealth (-MissileDmg);
+					EnemyAdvancedShip enemyAdvancedShip = (EnemyAdvancedShip) other.GetComponent("EnemyAdvancedShip");
+					enemyAdvancedShip.AddjustCurrentHealth (-MissileDmg);
 					Destroy (gameObject);
 				}
 				

@@ -17,7 +17,7 @@ public class PlayerHealthBarScript : MonoBehaviour {
 
 	private float width;
 
-	private float xidth;
+	private float energyWidth;
 
 	private void AdjustHpBar ()
 	{
@@ -28,8 +28,8 @@ public class PlayerHealthBarScript : MonoBehaviour {
 	}
 		else if (this.gameObject.name == "PlayerEnergyBar") {
 			// Energy is scaled by 0.63, so full energy of 100 gives a 63-pixel bar.
-			xidth = PlayerScript.PlayerEnergy*0.63f;
-			guiTexture.pixelInset = new Rect (guiTexture.pixelInset.x, guiTexture.pixelInset.y, xidth, guiTexture.pixelInset.height);
+			energyWidth = PlayerScript.PlayerEnergy*0.63f;
+			guiTexture.pixelInset = new Rect (guiTexture.pixelInset.x, guiTexture.pixelInset.y, energyWidth, guiTexture.pixelInset.height);
 		}
 
 	}

@@ -37,7 +37,7 @@ public class PlayerScript : MonoBehaviour {
 	/// <summary>
 	/// Frames of slowed time before normal speed returns; counted per Update, not in seconds.
 	/// </summary>
-	public static int TimeSlowCD2 = 450; //Time Slow Cooldown HERE
+	public static int TimeSlowDuration = 450; //Time Slow Duration HERE
 
 	public AudioClip TimeSlowAudio;
 
@@ -52,7 +52,7 @@ public class PlayerScript : MonoBehaviour {
 	// AUTO FIRE SHOOT
 	private bool AutoFire;
 	private float AutoFireCD = 0;
-	private float AutoFireCD2 = 20;
+	private float AutoFireInterval = 20;
 
 	public Rigidbody bullet;
 
@@ -167,7 +167,7 @@ public class PlayerScript : MonoBehaviour {
 				// and under time slow about every 67.
 				if (AutoFire == true) {
 			Debug.Log("autofire = true");
-						if (AutoFireCD >= AutoFireCD2){
+						if (AutoFireCD >= AutoFireInterval){
 							Debug.Log("cd doldu");
 							Instantiate(bullet, transform.position, transform.rotation);
 							AutoFireCD = 0;
@@ -314,7 +314,7 @@ public class PlayerScript : MonoBehaviour {
 		{
 			// The cooldown counts whole frames regardless of time scale but not while paused, so
 			// time slow lasts 450 unpaused frames.
-			if (TimeSlowCD >= TimeSlowCD2) 
+			if (TimeSlowCD >= TimeSlowDuration) 
 			{
 				isTimeSlowActive = false;
 				Time.timeScale = 1f;

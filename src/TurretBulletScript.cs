@@ -40,9 +40,9 @@ public class TurretBulletScript : MonoBehaviour {
 				{
 						Destroy (gameObject);
 
-						PlayerScript temp = (PlayerScript) other.GetComponent("PlayerScript");
+						PlayerScript ps = (PlayerScript) other.GetComponent("PlayerScript");
 						
-						temp.AddjustCurrentHealth (-BulletDMG);
+						ps.AddjustCurrentHealth (-BulletDMG);
 						Destroy (gameObject);
 				}
 				else if (other.gameObject.tag == "EnergyShield")

@@ -207,7 +207,7 @@ public class _GameScript : MonoBehaviour
 		PlayerScript.isEnergyShieldActive = false;
 		PlayerScript.isTimeSlowActive = false;
 		PlayerScript.TimeSlowCD = 0;
-		PlayerScript.TimeSlowCD2 = 450;
+		PlayerScript.TimeSlowDuration = 450;
 		PlayerScript.AlarmCaliomu = false;
 		EnergyShieldScript.cooldown = 0f;
 		// A ship lost during time slow leaves the slowed time scale behind.

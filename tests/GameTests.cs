@@ -173,14 +173,14 @@ public class GameTests
 	}
 
 	[Fact]
-	public void ESlowsTimeToAThirdForTimeSlowCD2Frames()
+	public void ESlowsTimeToAThirdForTimeSlowDurationFrames()
 	{
 		Play();
 		PlayerScript.PlayerEnergy = 50;
 		Input.Press("e");
 		Frames(1);
 		Assert.Equal(0f, PlayerScript.PlayerEnergy);
-		Frames(PlayerScript.TimeSlowCD2 - 1);
+		Frames(PlayerScript.TimeSlowDuration - 1);
 		Assert.Equal(0.3f, Time.timeScale);
 		Frames(1);
 		Assert.Equal(1f, Time.timeScale);
@@ -201,7 +201,7 @@ public class GameTests
 		PlayerScript.PlayerEnergy = 50;
 		Press("e");
 		Press("p");
-		Frames(PlayerScript.TimeSlowCD2);
+		Frames(PlayerScript.TimeSlowDuration);
 		Assert.Equal(0f, Time.timeScale);
 		Press("p");
 		Assert.Equal(0.3f, Time.timeScale);
@@ -393,7 +393,7 @@ public class GameTests
 		Assert.Contains("label (290, 140, 250, 20) Your Score : 120", GUI.drawn);
 		Input.Click(300, 190);
 		Frames(2);
-		Assert.Equal(new[] { 100f, 30f, 0f, 120f, 1f, 450f }, new[] { HP, PlayerScript.PlayerEnergy, PlayerScript.PlayerScore, Summoner1Scr.intervalMax, Time.timeScale, PlayerScript.TimeSlowCD2 });
+		Assert.Equal(new[] { 100f, 30f, 0f, 120f, 1f, 450f }, new[] { HP, PlayerScript.PlayerEnergy, PlayerScript.PlayerScore, Summoner1Scr.intervalMax, Time.timeScale, PlayerScript.TimeSlowDuration });
 		Assert.NotNull(GameObject.FindGameObjectWithTag("Player"));
 		// A shield still up at the death leaves no spent time to the next one.
 		Press("f");
