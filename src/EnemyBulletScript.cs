@@ -31,7 +31,7 @@ public class EnemyBulletScript : MonoBehaviour {
 		if(other.gameObject.tag == "Player"){
 			Destroy(gameObject);
 			PlayerScript ps = other.GetComponent("PlayerScript") as PlayerScript;
-			ps.AddjustCurrentHealth(-10);
+			ps.AddjustCurrentHealth(-BulletDMG);
 			Destroy(gameObject);
 		}
 		else if(other.gameObject.tag == "EnergyShield"){

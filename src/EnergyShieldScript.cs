@@ -17,8 +17,7 @@ public class EnergyShieldScript : MonoBehaviour {
 		GameObject go = GameObject.FindGameObjectWithTag("Player");
 		target = go.transform;
 		
-		// Deducts 30 directly. EnergyCost is not read here.
-		PlayerScript.PlayerEnergy -= 30f;
+		PlayerScript.PlayerEnergy -= EnergyCost;
 		startProtecting();
 		audio.PlayOneShot(ShieldOn);
 	}
